@@ -920,6 +920,9 @@ public class OyunScripti : MonoBehaviour
             VarimYokum.SetActive(false);
             SeninKutunText.text = KutuNumaralari[23].text; 
             DigerKutuText.text = "" + DigerKutuNumarasi;
+            // Both endings compare against the other unopened box, at the slot DigerKutuyuSec uses.
+            Digerx = DigerKutuNumarasi > kutunumarasi ? 2 : 1;
+            digerKutuPara = paramiktarlari2[DigerKutuNumarasi - Digerx];
 
 
         }
@@ -1559,8 +1562,8 @@ public class OyunScripti : MonoBehaviour
     }
 
     /// <summary>
-    /// Ending when the player keeps the box at the swap. digerKutuPara holds the amount of the last
-    /// box opened in KutuAcButon, not the one left unopened.
+    /// Ending when the player keeps the box at the swap. digerKutuPara holds the amount of the other
+    /// box left unopened, set by YokumButon.
     /// </summary>
     IEnumerator KutunuAcErteleFinal()
     {
