@@ -226,13 +226,17 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The money board's rows show their amounts.
+    /// The money board's rows show their amounts, and the figures stand one unit apart along z.
     /// </summary>
     static void Lay(OyunScripti game)
     {
         for (int i = 0; game != null && i < Amounts.Length; i++)
         {
             game.Paralar[i].GetComponentInChildren<Text>().text = string.Format("{0:#,###,###.##}", Amounts[i]);
+        }
+        for (int i = 0; game != null && i < game.OyuncularDizi.Length; i++)
+        {
+            game.OyuncularDizi[i].transform.localPosition = new Vector3(0, 0, i);
         }
     }
 

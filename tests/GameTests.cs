@@ -30,7 +30,11 @@ public class GameTests
         int slot = opened < yours ? opened - 1 : opened - 2;
         int[] before = (int[])Oynat.Oyun.paramiktarlari2.Clone();
         Text row = Oynat.Oyun.Paralar[Oynat.Oyun.ParalarIndex[slot]].GetComponentInChildren<Text>();
-        Oynat.Run("click Kutu" + opened, "click Vazgec");
+        Oynat.Run("click Kutu" + opened);
+        // The shuffle puts the figure of slot s at the s-th start place, one unit along z each.
+        Assert.Equal(slot, Oynat.Oyun.Kamera.transform.position.z);
+        Oynat.Run("click Vazgec");
+        Assert.Equal(0, Oynat.Oyun.Kamera.transform.position.z);
         Assert.True(Oynat.Shown("DialogPanel") && Oynat.Shown("CanvasParaPanel") && !Oynat.Shown("KutuAcPanel"));
         Oynat.Ac(opened);
         Assert.Equal(before.Sum() - before[slot], Oynat.Oyun.paramiktarlari2.Sum());
