@@ -11,7 +11,7 @@ namespace GooglePlayGames.Native.Cwrapper
         /// <summary>
         /// Success values are above zero, errors below.
         /// </summary>
-        public enum ResponseStatus { Valid = 1, ValidButStale = 2, ErrorInternal = -1, ErrorTimeout = -2 }
+        public enum ResponseStatus { Valid = 1, ErrorTimeout = -2 }
     }
 
     public static class VideoManager

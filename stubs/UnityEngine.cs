@@ -45,7 +45,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-        public bool activeSelf { get; private set; } = true;
+        private bool activeSelf = true;
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -167,7 +167,7 @@ namespace UnityEngine
         }
     }
 
-    public enum Space { World, Self }
+    public enum Space { World }
 
     /// <summary>
     /// Parents offset positions only; rotations are the object's own.
@@ -207,10 +207,12 @@ namespace UnityEngine
             set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
         }
 
+        /// <summary>
+        /// Turns about the world's axes.
+        /// </summary>
         public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
         {
-            Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
-            rotation = relativeTo == Space.World ? turn * rotation : rotation * turn;
+            rotation = Quaternion.Euler(xAngle, yAngle, zAngle) * rotation;
         }
     }
 

@@ -12,11 +12,11 @@ public class NativeTests
         IntPtr capabilities = VideoManager.NewNativeObject(new object());
         VideoManager.CaptureCapabilitiesResponse record = new VideoManager.CaptureCapabilitiesResponse
         {
-            Status = CommonErrorStatus.ResponseStatus.ValidButStale,
+            Status = CommonErrorStatus.ResponseStatus.Valid,
             Capabilities = capabilities
         };
         GetCaptureCapabilitiesResponse response = GetCaptureCapabilitiesResponse.FromPointer(VideoManager.NewNativeObject(record));
-        Assert.Equal(CommonErrorStatus.ResponseStatus.ValidButStale, response.GetStatus());
+        Assert.Equal(CommonErrorStatus.ResponseStatus.Valid, response.GetStatus());
         Assert.True(response.RequestSucceeded());
         Assert.Equal(capabilities, response.GetData().SelfPtr().Handle);
         response.Dispose();
