@@ -40,8 +40,15 @@ public static class Player
                 return "";
             case "click":
                 return Click(argument);
-            case "key" when argument == "escape":
-                Engine.Frame(KeyCode.Escape);
+            case "key" when argument.Split(' ')[0] == "escape":
+                // Held for one frame, or for the seconds given, then let go for a frame, so the next
+                // key command is a new press.
+                float held = argument == "escape" ? Engine.FrameSeconds : float.Parse(argument.Substring(6), CultureInfo.InvariantCulture);
+                for (int i = (int)Math.Round(held / Engine.FrameSeconds); i > 0; i--)
+                {
+                    Engine.Frame(KeyCode.Escape);
+                }
+                Engine.Frame();
                 return "";
             case "wait":
                 Wait(float.Parse(argument, CultureInfo.InvariantCulture));
@@ -49,7 +56,7 @@ public static class Player
             case "show":
                 return Show();
         }
-        return "unknown command: " + command + " (click NAME, key escape, wait SECONDS, show)\n";
+        return "unknown command: " + command + " (click NAME, key escape [SECONDS], wait SECONDS, show)\n";
     }
 
     /// <summary>

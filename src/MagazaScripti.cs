@@ -64,7 +64,8 @@ public class MagazaScripti : MonoBehaviour {
 
     void Cikis()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        // Only a new press counts, so Escape still held from a reward scene stays in the store.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(0);
         }

@@ -58,7 +58,10 @@ public class MenuScripti : MonoBehaviour {
     }
 
     string AppName;
-    private GoogleMobileAds.Api.BannerView bannerReklam;
+    /// <summary>
+    /// Static, so the next start of the menu can destroy the banner it replaces.
+    /// </summary>
+    private static GoogleMobileAds.Api.BannerView bannerReklam;
 
     string lidertablosuString = "YOUR_LEADERBOARD_ID";
 
@@ -67,11 +70,13 @@ public class MenuScripti : MonoBehaviour {
     void Start()
     {
         
-      if (Application.systemLanguage == SystemLanguage.Turkish)
+      if (PlayerPrefs.HasKey("Dil"))
         {
-			// The saved language is overwritten from the system language each time the menu
-			// starts, so a language picked with the buttons lasts only until this scene loads
-			// again.
+			// A saved language, picked with the buttons or taken from the system on the first
+			// start, is kept.
+        }
+      else if (Application.systemLanguage == SystemLanguage.Turkish)
+        {
 			PlayerPrefs.SetInt ("Dil",0);
         }
         else
@@ -189,6 +194,10 @@ public class MenuScripti : MonoBehaviour {
 
     void BannerReklamGoster()
     {
+        if (bannerReklam != null)
+        {
+            bannerReklam.Destroy();
+        }
         bannerReklam = new GoogleMobileAds.Api.BannerView("YOUR_AD_UNIT_ID", GoogleMobileAds.Api.AdSize.SmartBanner, GoogleMobileAds.Api.AdPosition.Bottom);
         GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice("SIMULATOR").
             AddTestDevice("YOUR_TEST_DEVICE_ID_1").AddTestDevice("YOUR_TEST_DEVICE_ID_2").AddTestDevice("YOUR_TEST_DEVICE_ID_3").Build();
@@ -226,10 +235,11 @@ public class MenuScripti : MonoBehaviour {
     void GeriTusu()
     {
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
-            // On the menu, Escape ends the process. The other screens load a scene instead.
+            // On the menu, a new press of Escape ends the process. The other screens load a scene
+            // instead, and a key still held from there does not count here.
             System.Diagnostics.Process.GetCurrentProcess().Kill();
         }        
     }

@@ -1795,6 +1795,12 @@ public class OyunScripti : MonoBehaviour
         gecisreklami.LoadAd(request);
     }
 
+    void OnDestroy()
+    {
+        // Each round requests its own interstitial, so this one goes with the scene.
+        gecisreklami.Destroy();
+    }
+
      /// <summary>
      /// Polls once per frame until the interstitial has loaded, then shows it. If loading never
      /// completes, the coroutine keeps waiting.

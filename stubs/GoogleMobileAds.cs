@@ -67,6 +67,11 @@ namespace GoogleMobileAds.Api
         {
             Debug.Log("Ads: banner " + adUnitId + " shown");
         }
+
+        public void Destroy()
+        {
+            Debug.Log("Ads: banner " + adUnitId + " destroyed");
+        }
     }
 
     public class InterstitialAd
@@ -93,6 +98,11 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             Debug.Log("Ads: interstitial " + adUnitId + " shown");
+        }
+
+        public void Destroy()
+        {
+            Debug.Log("Ads: interstitial " + adUnitId + " destroyed");
         }
     }
 }

@@ -460,6 +460,11 @@ namespace UnityEngine
             return values;
         }
 
+        public static bool HasKey(string key)
+        {
+            return Read().ContainsKey(key);
+        }
+
         public static int GetInt(string key)
         {
             int value;
@@ -518,10 +523,19 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> heldBefore = new HashSet<KeyCode>();
 
         public static bool GetKey(KeyCode key)
         {
             return held.Contains(key);
+        }
+
+        /// <summary>
+        /// Held in this frame and not in the one before.
+        /// </summary>
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return held.Contains(key) && !heldBefore.Contains(key);
         }
     }
 
@@ -602,6 +616,7 @@ namespace UnityEngine
             buildScene = builder;
             Time.timeScale = 1;
             Input.held.Clear();
+            Input.heldBefore.Clear();
             Load(0);
         }
 
@@ -638,6 +653,8 @@ namespace UnityEngine
                 (component as Animator)?.Tick();
                 (component as AudioSource)?.Tick();
             }
+            Input.heldBefore.Clear();
+            Input.heldBefore.UnionWith(Input.held);
             Input.held.Clear();
             if (loading != null && (loading.progress = Math.Min(1, loading.progress + FrameSeconds)) >= 1)
             {
@@ -665,11 +682,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The old scene's objects are destroyed and static fields stay. Every script of the new
-        /// scene gets Awake, then Start.
+        /// The old scene's scripts get OnDestroy, its objects are destroyed and static fields stay.
+        /// Every script of the new scene gets Awake, then Start.
         /// </summary>
         private static void Load(int scene)
         {
+            Behaviours().ForEach(b => Call(b, "OnDestroy"));
             foreach (GameObject o in Objects)
             {
                 Object.Destroy(o);

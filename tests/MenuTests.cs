@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,6 +21,10 @@ public class MenuTests
         Assert.Contains("ArkaPlan: playing", screen);
         Assert.Contains("Ads: banner YOUR_AD_UNIT_ID (SmartBanner, Bottom) requested", Oynat.Log);
         Assert.Contains("Login failed for some reason", Oynat.Log);
+        // Opening the menu again replaces its banner instead of piling another one on it.
+        Oynat.Run("click Magaza", "click Geri");
+        int shown = Oynat.Log.IndexOf("Ads: banner YOUR_AD_UNIT_ID shown");
+        Assert.InRange(Oynat.Log.IndexOf("Ads: banner YOUR_AD_UNIT_ID destroyed", shown), shown, Oynat.Log.LastIndexOf("Ads: banner YOUR_AD_UNIT_ID (SmartBanner"));
     }
 
     [Fact]
@@ -80,12 +85,13 @@ public class MenuTests
         start.Environment["PLAYERPREFS_FILE"] = Path.GetTempFileName();
         using (Process player = Process.Start(start))
         {
-            player.StandardInput.Write("key escape\nshow\n");
+            // Escape still held from the store opens the menu; only a new press ends the player.
+            player.StandardInput.Write("click Magaza\nkey escape 0.1\nshow\nkey escape\nshow\n");
             player.StandardInput.Close();
             string output = player.StandardOutput.ReadToEnd();
             player.WaitForExit();
             Assert.Contains("Login failed for some reason", output);
-            Assert.DoesNotContain("scene 0", output);
+            Assert.Single(Regex.Matches(output, "scene 0"));
             Assert.NotEqual(0, player.ExitCode);
         }
     }

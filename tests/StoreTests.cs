@@ -70,5 +70,7 @@ public class StoreTests
         Assert.Equal(2, Application.loadedLevel);
         Oynat.Run("click Ucak2", "key escape");
         Assert.Equal(2, Application.loadedLevel);
+        Oynat.Run("click Ucak2", "key escape 0.1");
+        Assert.Equal(2, Application.loadedLevel);
     }
 }
