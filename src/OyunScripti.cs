@@ -1434,7 +1434,7 @@ public class OyunScripti : MonoBehaviour
        + paramiktarlari2[12] + paramiktarlari2[13] + paramiktarlari2[14]
        + paramiktarlari2[15] + paramiktarlari2[16] + paramiktarlari2[17]
        + paramiktarlari2[18] + paramiktarlari2[19] + paramiktarlari2[20]
-       + paramiktarlari2[21] + paramiktarlari2[22] + paramiktarlari2[23]) / this.kalankutuSayisi;
+       + paramiktarlari2[21] + paramiktarlari2[22] + paramiktarlari2[23]) / kalankutuSayisi;
 
         TelefonAcik.SetActive(false);
         TelefonKapali.SetActive(true);
@@ -1811,7 +1811,7 @@ public class OyunScripti : MonoBehaviour
         {
             yield return null;
         }
-        this.gecisreklami.Show();
+        gecisreklami.Show();
     }
 
 
